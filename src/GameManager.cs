@@ -35,8 +35,8 @@ public class GameManager : LayoutController {
     private float pastTime = 0.7f;
 
     /// <summary>
-    /// Counts filled bag slots for the ItemMax stage flag; it starts at 0 on each scene load and is
-    /// not rebuilt from a bag restored on return from the menu.
+    /// Counts filled bag slots for the ItemMax stage flag; it is rebuilt from the bag restored on
+    /// return from the menu.
     /// </summary>
     private int itemCount = 0;
     private int maxItemCount = 5;
@@ -126,10 +126,12 @@ public class GameManager : LayoutController {
     void FirstRoom() {
         if (UserData.fromMenu) {
             UserData.fromMenu = false;
+            itemCount = UserData.itemBag.Count(item => item != 0);
 
         } else {
             UserData.nowRoomNumber = 1;
             this.ResetItem();
+            StageFlag.ResetStageData();
         }
     }
 
@@ -329,14 +331,12 @@ public class GameManager : LayoutController {
         for (int i = 1; i <= maxItemCount; i++) {
             if (UserData.selectedItem == UserData.itemBag[i] && lostItem == true) {
                 UserData.itemBag[i] = 0;
+                itemCount--;
                 break;
             }
         }
 
         if (lostItem == true) {
-            // Decrements even if no slot matched the selected item, which can push itemCount below
-            // the real number of items.
-            itemCount--;
             StageFlag.SetStageData("ItemMax", false);
             UserData.selectedItem = 0;
         }

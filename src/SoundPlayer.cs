@@ -26,11 +26,8 @@ public class SoundPlayer : MonoBehaviour {
     }
 
     public void FadeOut(float fadeTime) {
-        // The fade is started, but Stop destroys the object right after, so the sound ends
-        // immediately whatever the fade time.
-        audioSource.DOFade(audioSource.volume, fadeTime).SetEase(Ease.InCubic);
-
-        Stop();
+        // Fades to silence over fadeTime, then stops and removes the player.
+        audioSource.DOFade(0f, fadeTime).SetEase(Ease.InCubic).OnComplete(Stop);
     }
 
     public void Stop() {
