@@ -3,7 +3,8 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// Controls room 6. On stage 12 the seagull that fled from room 4 hides here until it is tapped.
+/// Controls room 6, and room 7 through Room7Controller. On stage 12 the seagull that fled from
+/// room 4 hides here until it is tapped; the flag is named after the current room.
 /// </summary>
 public class Room6Controller : LayoutController
 {
@@ -46,7 +47,7 @@ public class Room6Controller : LayoutController
         {
             stageGO["SeagullObject"].SetActive(true);
         }
-        if (StageFlag.GetStageData("r6_OnClickSeagull") == true)
+        if (StageFlag.GetStageData("r" + UserData.nowRoomNumber + "_OnClickSeagull") == true)
         {
             stageGO["SeagullObject"].SetActive(false);
         }
@@ -56,7 +57,7 @@ public class Room6Controller : LayoutController
 
     private void OnClickSeagull()
     {
-        StageFlag.SetStageData("r6_OnClickSeagull", true);
+        StageFlag.SetStageData("r" + UserData.nowRoomNumber + "_OnClickSeagull", true);
         stageGO["ExclamationMark"].SetActive(true);
         StartAnimation();
     }

@@ -21,6 +21,11 @@ public class StageSelectManager : LayoutController {
         GO = ObjectController.ObjectGO;
         ObjectController.HideDictionary();
 
+        // 初回は1面から
+        if (UserData.GetInt("LatestStageNumber") == 0) {
+            UserData.SetInt("LatestStageNumber", 1);
+        }
+
         stageSetting = GameObject.Find("StageSetting").GetComponent<StageSetting>();
 
         for (int i = 1; i <= maxList; i++) {

@@ -15,6 +15,8 @@ public class TitleManager : LayoutController {
     public void OnClickButtonStart() {
         Sound.PlaySE("pyoko");
         UserData.selectStage = 1;
+        // 前回のエンディングのフラグを残さない
+        StageFlag.ResetStageData();
 
         // 途中のデータがあれば確認する
         if (UserData.GetFlag("GameStart")) {

@@ -60,7 +60,13 @@ namespace UnityEngine
         /// </summary>
         public static void Reset()
         {
-            foreach (GameObject o in objects) o.destroyed = true;
+            // Components too, so a static still holding one from before (a closed generic's
+            // field such as SingletonMono<T>.instance, which the loop below skips) reads as null.
+            foreach (GameObject o in objects)
+            {
+                o.destroyed = true;
+                foreach (Component c in o.components) c.destroyed = true;
+            }
             string resources = ResourcesFolder, scenes = ScenesFolder, prefsFile = PrefsFile;
             RuntimePlatform platform = Platform;
             SystemLanguage language = Language;
@@ -119,6 +125,7 @@ namespace UnityEngine
             List<MonoBehaviour> behaviours = Behaviours();
             foreach (MonoBehaviour b in behaviours.Where(b => !b.awoken))
             {
+                if (b.destroyed || !b.gameObject.activeInHierarchy) continue;
                 b.awoken = true;
                 b.Call("Awake");
             }

@@ -181,22 +181,20 @@ namespace UnityEngine
             Engine.invokes.Add(new Engine.Pending(this, methodName, Engine.time + time));
         }
 
+        static Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
+
         /// <summary>Calls a method of this behaviour by name, private ones too, the most derived first.</summary>
         internal object Call(string methodName, params object[] args)
         {
-            for (Type t = GetType(); t != null && t != typeof(MonoBehaviour); t = t.BaseType)
+            string key = GetType().FullName + "." + methodName + "/" + args.Length;
+            if (!methods.TryGetValue(key, out MethodInfo method))
             {
-                MethodInfo m = t.GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
-                if (m != null && m.GetParameters().Length == args.Length) return m.Invoke(this, args);
+                for (Type t = GetType(); method == null && t != typeof(MonoBehaviour); t = t.BaseType)
+                    method = t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
+                        .FirstOrDefault(m => m.Name == methodName && m.GetParameters().Length == args.Length);
+                methods[key] = method;
             }
-            return null;
-        }
-
-        internal bool Has(string methodName)
-        {
-            for (Type t = GetType(); t != null && t != typeof(MonoBehaviour); t = t.BaseType)
-                if (t.GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly) != null) return true;
-            return false;
+            return method?.Invoke(this, args);
         }
     }
 

@@ -194,6 +194,8 @@ namespace UnityEngine
             if (!active && wasActive) playing = null;
             wasActive = active;
             if (!active || playing == null) return;
+            // Events wait until the object's behaviours have had their Start, as in Unity.
+            if (gameObject.components.OfType<MonoBehaviour>().Any(b => !b.started)) return;
             elapsed += deltaTime;
             string[] events = playing;
             while (playing == events && next < events.Length && (events.Length == 1 ? length : length * next / (events.Length - 1)) <= elapsed + 0.0001f)
