@@ -10,7 +10,7 @@ namespace DG.Tweening
     public delegate void DOSetter<in T>(T value);
     public delegate void TweenCallback();
 
-    public enum Ease { Linear, InQuad, OutQuad, InCubic, OutCubic }
+    public enum Ease { OutQuad, InCubic }
 
     public class Tween
     {
@@ -37,14 +37,7 @@ namespace DG.Tweening
 
         float Eased(float t)
         {
-            switch (ease)
-            {
-                case Ease.Linear: return t;
-                case Ease.InQuad: return t * t;
-                case Ease.InCubic: return t * t * t;
-                case Ease.OutCubic: return 1f - (1f - t) * (1f - t) * (1f - t);
-                default: return 1f - (1f - t) * (1f - t);
-            }
+            return ease == Ease.InCubic ? t * t * t : 1f - (1f - t) * (1f - t);
         }
     }
 

@@ -60,8 +60,6 @@ namespace UnityEngine
         internal Layout layout;
         public Transform transform { get; private set; }
 
-        public GameObject() : this("New Game Object") { }
-
         public GameObject(string name)
         {
             this.name = name;
@@ -78,7 +76,6 @@ namespace UnityEngine
             name = layout.name;
         }
 
-        public GameObject gameObject { get { return this; } }
         public bool activeSelf { get { return active; } }
         public bool activeInHierarchy
         {

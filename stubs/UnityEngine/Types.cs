@@ -40,7 +40,6 @@ namespace UnityEngine
         }
 
         public static Color white { get { return new Color(1f, 1f, 1f, 1f); } }
-        public static Color black { get { return new Color(0f, 0f, 0f, 1f); } }
 
         internal static Color Lerp(Color x, Color y, float t)
         {
@@ -51,7 +50,6 @@ namespace UnityEngine
     public static class Time
     {
         public static float deltaTime { get { return Engine.DeltaTime; } }
-        public static float time { get { return Engine.time; } }
     }
 
     public static class Random
@@ -73,9 +71,9 @@ namespace UnityEngine
         public static void Log(object message) { Engine.Print("debug: " + message); }
     }
 
-    public enum RuntimePlatform { WindowsEditor, OSXEditor, LinuxEditor, WindowsPlayer, OSXPlayer, LinuxPlayer, IPhonePlayer, Android }
+    public enum RuntimePlatform { LinuxPlayer, IPhonePlayer, Android }
 
-    public enum SystemLanguage { English, Japanese, ChineseSimplified, ChineseTraditional, Korean, Unknown }
+    public enum SystemLanguage { English, Japanese }
 
     public static class Application
     {
