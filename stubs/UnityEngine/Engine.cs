@@ -123,23 +123,21 @@ namespace UnityEngine
             frame++;
             time += DeltaTime;
             List<MonoBehaviour> behaviours = Behaviours();
-            foreach (MonoBehaviour b in behaviours.Where(b => !b.awoken))
+            foreach (MonoBehaviour b in behaviours.Where(b => !b.awoken && Live(b)))
             {
-                if (b.destroyed || !b.gameObject.activeInHierarchy) continue;
                 b.awoken = true;
                 b.Call("Awake");
             }
-            foreach (MonoBehaviour b in behaviours.Where(b => !b.started))
+            foreach (MonoBehaviour b in behaviours.Where(b => !b.started && Live(b)))
             {
-                if (b.destroyed || !b.gameObject.activeInHierarchy) continue;
                 b.started = true;
                 if (b.Call("Start") is IEnumerator routine) b.StartCoroutine(routine);
             }
-            foreach (MonoBehaviour b in behaviours.Where(b => b.started))
-                if (!b.destroyed && b.gameObject.activeInHierarchy) b.Call("Update");
+            foreach (MonoBehaviour b in behaviours.Where(b => b.started && Live(b)))
+                b.Call("Update");
             foreach (MonoBehaviour b in Behaviours())
                 foreach (Routine r in b.routines.ToList())
-                    if (!b.destroyed && b.gameObject.activeInHierarchy && r.frame != frame && r.waitUntil <= time) r.Step();
+                    if (Live(b) && r.frame != frame && r.waitUntil <= time) r.Step();
             foreach (Pending p in invokes.Where(p => p.at <= time + 0.0001f).ToList())
             {
                 invokes.Remove(p);
@@ -156,6 +154,12 @@ namespace UnityEngine
         static List<MonoBehaviour> Behaviours()
         {
             return objects.Where(o => !o.destroyed).SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList();
+        }
+
+        /// <summary>Not destroyed, on an active object: the engine calls it.</summary>
+        static bool Live(MonoBehaviour b)
+        {
+            return !b.destroyed && b.gameObject.activeInHierarchy;
         }
 
         static void DestroyNow(Object target)
@@ -203,7 +207,7 @@ namespace UnityEngine
         {
             foreach (bool paused in new[] { true, false })
                 foreach (MonoBehaviour b in Behaviours())
-                    if (!b.destroyed && b.gameObject.activeInHierarchy) b.Call("OnApplicationPause", paused);
+                    if (Live(b)) b.Call("OnApplicationPause", paused);
         }
 
         internal class Pending
