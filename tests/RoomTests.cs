@@ -5,7 +5,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
 
-public class RoomTests
+public partial class RoomTests
 {
     /// <summary>
     /// Enters GameScene as back from the menu: the stage and room given, the stage flags set, the
