@@ -4,7 +4,8 @@ using UnityEngine;
 
 /// <summary>
 /// Controls the street in front of the shop (room 4), with the ways to the park (room 9) and the
-/// sea (room 10). On stage 12 the seagull starts here and flees when tapped.
+/// sea (room 10). The patched cat sits here on every stage; on stage 12 the seagull starts here
+/// and flees when tapped.
 /// </summary>
 public class Room4Controller : LayoutController
 {
@@ -38,6 +39,11 @@ public class Room4Controller : LayoutController
         {
             if (gameManager.isAnimation) return;
             OnClickArrow(10);
+        }, false);
+        ClickEvent.SetOnClickEvent(commonGO["BuchiCat"], () =>
+        {
+            if (gameManager.isAnimation) return;
+            OnClickBuchiCat();
         }, false);
         ClickEvent.SetOnClickEvent(stageGO["Seagull"], () =>
         {
@@ -76,6 +82,29 @@ public class Room4Controller : LayoutController
     {
         UserData.nowRoomNumber = _roomNumber;
         gameManager.ChangeRoom(UserData.nowRoomNumber);
+    }
+
+    private void OnClickBuchiCat()
+    {
+        // Bread (items 5 to 8) is only shown to this cat, so it stays in the bag.
+        if (UserData.selectedItem >= 5 && UserData.selectedItem <= 8)
+        {
+            gameManager.ShowTapText("BuchiCat_BreadUse");
+            return;
+        }
+        switch (UserData.selectStage)
+        {
+            case 6:
+            case 12:
+            case 13:
+            case 14:
+            case 15:
+                gameManager.ShowTapText("BuchiCat_ST" + UserData.selectStage);
+                break;
+            default:
+                gameManager.ShowTapText("BuchiCat_common");
+                break;
+        }
     }
 
     private void OnClickSeagull()
