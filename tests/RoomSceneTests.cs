@@ -69,13 +69,14 @@ public class RoomSceneTests
         Play.Tap("RightButton");
         Assert.True(Play.Shown("Room2"));
         Assert.False(Play.Shown("Room1"));
-        Play.Tap("RightButton");
-        Play.Tap("RightButton");
+        Assert.Equal("L", Arrows());
+        Play.Tap("LeftButton");
+        Play.Tap("Door");
+        Play.Tap("DownButton");
         Assert.True(Play.Shown("Room4"));
         Assert.Equal("LR", Arrows());
         Play.Tap("LeftButton");
-        Play.Tap("LeftButton");
-        Play.Tap("LeftButton");
+        Play.Tap("HouseDoor");
         Assert.True(Play.Shown("Room1"));
 
         Play.Tap("PiggyBank1");
@@ -340,10 +341,10 @@ public class RoomSceneTests
     {
         GameManager game = Enter(2);
         Play.Tap("RightButton", 0.65f);
-        Play.Tap("RightButton");
+        Play.Tap("LeftButton");
         Assert.Equal(2, UserData.nowRoomNumber);
-        Play.Tap("RightButton");
-        Assert.Equal(3, UserData.nowRoomNumber);
+        Play.Tap("LeftButton");
+        Assert.Equal(1, UserData.nowRoomNumber);
 
         game = Enter(2);
         Play.Tap("Key");
@@ -393,8 +394,9 @@ public class RoomSceneTests
             Play.Tap("DownButton");
             Assert.True(Play.Shown("Room4"));
         }
-        Restore(2, 2);
-        Play.Tap("DownButton");
+        // room 2 shows no Down button; its handler reloads the same room
+        Restore(2, 2).OnClickDownButton();
+        Engine.Run(1.5f);
         Assert.True(Play.Shown("Room2"));
     }
 
