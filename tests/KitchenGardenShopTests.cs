@@ -1,0 +1,192 @@
+// Jobs 28 to 30: the kitchen (room 2), the garden (room 3) and the shop (room 5), their Sink and
+// Box codes, played through GameScene.
+using UnityEngine;
+using Xunit;
+
+public partial class RoomTests
+{
+    [Fact]
+    public void Job28_TableNextDoorClearsStage1AndTheSinkOpensForHoneyOnStage7()
+    {
+        Enter(1, 1, "");
+        Play.Tap("RightButton");
+        Play.Tap("ShelfTop");
+        Says("ShelfTop");
+        Assert.False(Play.Shown("RightButton"));
+        Play.Tap("Table");
+        Assert.True(Play.Shown("Clear"));
+
+        Enter(7, 2, "");
+        Assert.False(Play.Shown("Table"));
+        Assert.False(Play.Shown("Honey"));
+        Play.Tap("SinkDoor");
+        Assert.True(Play.Shown("SinkDoorOpen"));
+        Play.Tap("Honey");
+        Says("HoneyGet");
+        Assert.True(Has(15));
+        Play.Tap("TextArea");
+        Play.Tap("LeftButton");
+        Play.Tap("RightButton");
+        Assert.False(Play.Shown("SinkDoor"));
+        Assert.False(Play.Shown("Honey"));
+    }
+
+    [Fact]
+    public void Job28_BlueYellowRedOpensTheSinkAndTheBowlBakesTheApplePie()
+    {
+        Enter(13, 2, "", 31, 33);
+        Play.Tap("SinkDoor");
+        Assert.False(Play.Shown("Panel_4"));
+        Code("Panel_", 2, 1, 0);
+        Play.Tap("ButtonOK");
+        Says("QuestClear");
+        Play.Tap("ButtonOK");
+        Play.Tap("Honey");
+        Play.Tap("Milk");
+        Play.Tap("TextArea");
+        Play.Tap("LeftButton");
+        Play.Tap("Apple");
+        Play.Tap("TextArea");
+        Play.Tap("RightButton");
+        Assert.Equal(new[] { 0, 31, 33, 15, 30, 29 }, UserData.itemBag);
+
+        Use(4, "Bowl");
+        Assert.False(Play.Shown("TextArea"));
+        Use(5, "Bowl");
+        Says("AppleUse");
+        Use(3, "Bowl");
+        Says("HoneyUse");
+        Use(1, "Bowl");
+        Says("FlourUse");
+        Use(2, "Bowl", 1f);
+        Says("ButterUse");
+        Engine.Run(1.5f);
+        Says("ApplePieGet");
+        Assert.Equal(new[] { 0, 34, 0, 0, 30, 0 }, UserData.itemBag);
+    }
+
+    [Fact]
+    public void Job29_WarehouseKeyGivesTheStoolForTheHighCupboardAndTheCactusTheKey()
+    {
+        Enter(2, 1, "");
+        Play.Tap("Key");
+        Play.Tap("TextArea");
+        Play.Tap("Door");
+        Play.Tap("Flower");
+        Says("Flower");
+        Play.Tap("WarehouseDoor");
+        Says("WarehouseKeyUseBefore");
+        Assert.False(Play.Shown("Step"));
+        Use(1, "WarehouseDoor");
+        Says("WarehouseKeyUse");
+        Assert.True(Play.Shown("WarehouseDoorOpen"));
+        Play.Tap("Step");
+        Says("StepGet");
+        Assert.Equal(new[] { 0, 2, 0, 0, 0, 0 }, UserData.itemBag);
+        Play.Tap("TextArea");
+        Play.Tap("HouseDoor");
+        Assert.True(Play.Shown("Room1"));
+        Play.Tap("RightButton");
+        Use(1, "ShelfTop");
+        Assert.False(Has(2));
+        Assert.True(Play.Shown("Clear"));
+
+        Enter(10, 3, "", 21);
+        Play.Tap("Cactus");
+        Assert.False(Has(23));
+        Use(1, "Cactus");
+        Says("KeyGet_R3");
+        Play.Tap("TextArea");
+        Play.Tap("Cactus");
+        Assert.Equal(new[] { 0, 21, 23, 0, 0, 0 }, UserData.itemBag);
+        Play.Tap("DownButton");
+        Assert.True(Play.Shown("Room4"));
+    }
+
+    [Fact]
+    public void Job30_GrandmotherTakesBreadSellsTheSprayForTheWarehouseAndSewsTheApron()
+    {
+        Enter(4, 1, "");
+        Play.Tap("Door");
+        Play.Tap("DownButton");
+        Play.Tap("RightButton");
+        Play.Tap("GrandmotherCat");
+        Says("GrandmotherCat_Common");
+        Use(1, "GrandmotherCat");
+        Says("GrandmotherCat_BreadUse");
+        Assert.True(StageFlag.GetStageData("r5_BreadUse"));
+        Assert.False(Has(5));
+        Play.Tap("GrandmotherCat");
+        Says("GrandmotherCat_BreadUseAfter");
+
+        Enter(5, 5, "", 12);
+        Play.Tap("GrandmotherCat");
+        Says("SplayGetBefore_R5");
+        Use(1, "GrandmotherCat", 0.5f);
+        Says("GrandmotherCat_CoinUse");
+        Play.Tap("DownButton");
+        Says("SplayGet_R5");
+        Assert.Equal(new[] { 0, 13, 0, 0, 0, 0 }, UserData.itemBag);
+        Play.Tap("TextArea");
+        Play.Tap("DownButton");
+        Play.Tap("LeftButton");
+        Play.Tap("WarehouseDoor");
+        Says("WarehouseSplayUseBefore");
+        Use(1, "WarehouseDoor");
+        Says("WarehouseSplayUse");
+        Assert.False(Has(13));
+        Assert.True(Play.Shown("Clear"));
+
+        Enter(8, 5, "", 18);
+        Play.Tap("GrandmotherCat");
+        Says("GrandmotherCat_ST8");
+        Use(1, "GrandmotherCat");
+        Assert.False(Has(18));
+        Assert.True(Play.Shown("Clear"));
+    }
+
+    [Fact]
+    public void SinkResetsOnAWrongWordAndOpensOnFourForTheMemo()
+    {
+        Enter(10, 2, "");
+        Play.Tap("SinkDoor");
+        Code("Panel_", 5);
+        Assert.Equal("Room2Sink_Letter_F", Sprite("Panel_1"));
+        Play.Tap("ButtonOK");
+        Says("QuestFailure");
+        Assert.Equal("Room2Sink_Letter_A", Sprite("Panel_1"));
+        Code("Panel_", 5, 14, 20, 17);
+        Assert.Equal("Room2Sink_Letter_R", Sprite("Panel_4"));
+        Play.Tap("ButtonOK");
+        Says("QuestClear");
+        Play.Tap("Panel_1", 0.1f);
+        Assert.Equal("Room2Sink_Letter_F", Sprite("Panel_1"));
+        Play.Tap("ButtonOK");
+        Assert.False(Play.Shown("Detail_Sink"));
+        Assert.True(Play.Shown("SinkMemo"));
+        Assert.False(Play.Shown("Honey"));
+    }
+
+    [Fact]
+    public void BoxResetsOnAWrongPictureAndOpensOnTheShrimpForTheMedicine()
+    {
+        Enter(14, 5, "");
+        Play.Tap("GrandmotherCat");
+        Says("GrandmotherCat_ST14");
+        Play.Tap("Box");
+        Play.Tap("Panel_1", 0.1f);
+        Assert.Equal("Room5Box_Picture_2", Sprite("Panel_1"));
+        Play.Tap("ButtonOK");
+        Says("QuestFailure");
+        Assert.Equal("Room5Box_Picture_1", Sprite("Panel_1"));
+        Times("Panel_1", 3);
+        Play.Tap("ButtonOK");
+        Says("QuestClear");
+        Play.Tap("ButtonOK");
+        Assert.True(Play.Shown("BoxOpen"));
+        Play.Tap("Medicine");
+        Says("MedicineGet");
+        Assert.True(Has(36));
+        Assert.False(Play.Shown("Medicine"));
+    }
+}
