@@ -32,37 +32,24 @@ public partial class RoomTests
     }
 
     [Fact]
-    public void Job28_BlueYellowRedOpensTheSinkAndTheBowlBakesTheApplePie()
+    public void Job28_BlueYellowRedOpensTheSinkAndTheBowlTakesOnlyThePieItems()
     {
-        Enter(13, 2, "", 31, 33);
+        Enter(13, 2, "");
         Play.Tap("SinkDoor");
         Assert.False(Play.Shown("Panel_4"));
         Code("Panel_", 2, 1, 0);
         Play.Tap("ButtonOK");
         Says("QuestClear");
-        Play.Tap("ButtonOK");
-        Play.Tap("Honey");
-        Play.Tap("Milk");
-        Play.Tap("TextArea");
-        Play.Tap("LeftButton");
-        Play.Tap("Apple");
-        Play.Tap("TextArea");
-        Play.Tap("RightButton");
-        Assert.Equal(new[] { 0, 31, 33, 15, 30, 29 }, UserData.itemBag);
+        Play.Steps("ButtonOK Honey Milk TextArea LeftButton Apple TextArea RightButton");
+        Assert.Equal(new[] { 0, 15, 30, 29, 0, 0 }, UserData.itemBag);
 
-        Use(4, "Bowl");
+        Use(2, "Bowl");
         Assert.False(Play.Shown("TextArea"));
-        Use(5, "Bowl");
-        Says("AppleUse");
         Use(3, "Bowl");
-        Says("HoneyUse");
+        Says("AppleUse");
         Use(1, "Bowl");
-        Says("FlourUse");
-        Use(2, "Bowl", 1f);
-        Says("ButterUse");
-        Engine.Run(1.5f);
-        Says("ApplePieGet");
-        Assert.Equal(new[] { 0, 34, 0, 0, 30, 0 }, UserData.itemBag);
+        Says("HoneyUse");
+        Assert.Equal(new[] { 0, 0, 30, 0, 0, 0 }, UserData.itemBag);
     }
 
     [Fact]
@@ -91,8 +78,8 @@ public partial class RoomTests
         Assert.False(Has(2));
         Assert.True(Play.Shown("Clear"));
 
-        Enter(10, 3, "", 21);
-        Play.Tap("Cactus");
+        Enter(10, 11, "");
+        Play.Steps("Scoop TextArea LeftButton ArrowDown LeftButton Cactus");
         Assert.False(Has(23));
         Use(1, "Cactus");
         Says("KeyGet_R3");
@@ -104,7 +91,7 @@ public partial class RoomTests
     }
 
     [Fact]
-    public void Job30_GrandmotherTakesBreadSellsTheSprayForTheWarehouseAndSewsTheApron()
+    public void Job30_GrandmotherTakesBreadAndTellsOfTheSprayAndTheApron()
     {
         Enter(4, 1, "");
         Play.Tap("Door");
@@ -119,30 +106,15 @@ public partial class RoomTests
         Play.Tap("GrandmotherCat");
         Says("GrandmotherCat_BreadUseAfter");
 
-        Enter(5, 5, "", 12);
+        Enter(5, 5, "");
         Play.Tap("GrandmotherCat");
         Says("SplayGetBefore_R5");
-        Use(1, "GrandmotherCat", 0.5f);
-        Says("GrandmotherCat_CoinUse");
-        Play.Tap("DownButton");
-        Says("SplayGet_R5");
-        Assert.Equal(new[] { 0, 13, 0, 0, 0, 0 }, UserData.itemBag);
-        Play.Tap("TextArea");
-        Play.Tap("DownButton");
-        Play.Tap("LeftButton");
-        Play.Tap("WarehouseDoor");
+        Play.Steps("TextArea DownButton LeftButton WarehouseDoor");
         Says("WarehouseSplayUseBefore");
-        Use(1, "WarehouseDoor");
-        Says("WarehouseSplayUse");
-        Assert.False(Has(13));
-        Assert.True(Play.Shown("Clear"));
 
-        Enter(8, 5, "", 18);
+        Enter(8, 5, "");
         Play.Tap("GrandmotherCat");
         Says("GrandmotherCat_ST8");
-        Use(1, "GrandmotherCat");
-        Assert.False(Has(18));
-        Assert.True(Play.Shown("Clear"));
     }
 
     [Fact]

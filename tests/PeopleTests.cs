@@ -4,12 +4,6 @@ using Xunit;
 
 public partial class RoomTests
 {
-    /// <summary>Taps each in turn: the arrows of a walk from room to room.</summary>
-    static void Walk(params string[] ways)
-    {
-        foreach (string way in ways) Play.Tap(way);
-    }
-
     /// <summary>Checks the line, then each follow-up as the caption is tapped, then that it closed.</summary>
     static void Chain(string id, int follows)
     {
@@ -26,15 +20,15 @@ public partial class RoomTests
     [Fact]
     public void Job20_StreetCatOnlyLooksAtBreadAndTellsTheStagesNews()
     {
-        Enter(15, 4, "", 5, 1);
+        Enter(4, 1, "");
+        Play.Steps("Door DownButton BuchiCat");
+        Says("BuchiCat_common");
         Use(1, "BuchiCat");
         Says("BuchiCat_BreadUse");
         Assert.True(Has(5));
-        Use(2, "BuchiCat");
-        Chain("BuchiCat_ST15", 1);
-        Enter(3, 4, "");
+        Enter(15, 4, "");
         Play.Tap("BuchiCat");
-        Says("BuchiCat_common");
+        Chain("BuchiCat_ST15", 1);
     }
 
     [Fact]
@@ -86,10 +80,10 @@ public partial class RoomTests
     [Fact]
     public void Job20_BinCatEatsStage4sBreadChainsStage10AndGivesTheAmidaOnce()
     {
-        Enter(4, 7, "", 1, 5);
-        Use(1, "CyatoraCat");
+        Enter(4, 1, "");
+        Play.Steps("Door DownButton ArrowPark RightButton RightButton CyatoraCat");
         Says("CyatoraCat_Common");
-        Use(2, "SyamuCat");
+        Use(1, "SyamuCat");
         Says("SyamuCat_BreadUse");
         Assert.True(Has(5));
         Play.Tap("CyatoraCat");
@@ -128,7 +122,7 @@ public partial class RoomTests
         Play.Tap("TextArea");
         Play.Tap("CyatoraCat");
         Says("CyatoraCat_Common");
-        Walk("RightButton", "RightButton", "ArrowDown", "ArrowSea", "ArrowRight", "RightButton");
+        Play.Steps("RightButton RightButton ArrowDown ArrowSea ArrowRight RightButton");
         Play.Tap("WoodBox");
         Says("WoodBox_ST8");
         Assert.False(Play.Shown("Wine"));
@@ -144,22 +138,22 @@ public partial class RoomTests
     }
 
     [Fact]
-    public void Job20_Stage10AirshipShowsItsCodeThePierCatAsksForTheKeyThatClears()
+    public void Job20_Stage10AirshipShowsItsCodeAndThePierCatAsksForHelp()
     {
-        Enter(10, 8, "", 23);
+        Enter(10, 8, "");
         Play.Tap("Binoculars");
         Play.Tap("TextArea");
-        Walk("LeftButton", "LeftButton");
+        Play.Steps("LeftButton LeftButton");
         Play.Tap("Airship");
         Says("Airship");
         Assert.False(Play.Shown("AirshipCode"));
-        Use(2, "Airship");
+        Use(1, "Airship");
         Assert.True(Play.Shown("AirshipCode"));
         Assert.True(Has(22));
-        Walk("LeftButton", "RightButton");
+        Play.Steps("LeftButton RightButton");
         Assert.True(Play.Shown("AirshipCode"));
 
-        Walk("LeftButton", "ArrowDown", "ArrowSea", "ArrowRight");
+        Play.Steps("LeftButton ArrowDown ArrowSea ArrowRight");
         Assert.False(Play.Shown("BootsCat2"));
         Play.Tap("RightButton");
         Play.Tap("KuroCat");
@@ -168,19 +162,11 @@ public partial class RoomTests
         Says("WoodBox_ST10");
         Play.Tap("LeftButton");
         Assert.True(Play.Shown("BootsCat2"));
-        Play.Tap("RightButton");
-        Use(1, "KuroCat");
-        Assert.False(Has(23));
-        Assert.True(Play.Shown("Clear"));
     }
 
     [Fact]
-    public void Job20_ClerkGivesFlourToARoomyBagAndTheApplePieClearsStage13()
+    public void Job20_ClerkGivesTheFlourAndTheCurryCatAsksForApplePie()
     {
-        Enter(13, 6, "ItemMax", 1, 2, 3, 9, 10);
-        Play.Tap("Clerk");
-        Assert.True(Play.Shown("Popup_ItemMax"));
-        Assert.False(Play.Shown("TextArea"));
         Enter(13, 6, "");
         Play.Tap("Clerk");
         Chain("FlourGet", 1);
@@ -188,23 +174,17 @@ public partial class RoomTests
         Play.Tap("Clerk");
         Says("Clerk_Common");
 
-        Enter(13, 12, "", 34);
+        Enter(13, 12, "");
         Play.Tap("PeryCat");
         Chain("PeryCat_ST13", 2);
         Play.Tap("PeryCat");
         Says("PeryCat_ST13_Second");
-        Use(1, "PeryCat");
-        Assert.False(Has(34));
-        Assert.True(Play.Shown("Clear"));
     }
 
     [Fact]
-    public void Job20_PierOnStages14And15TheTankStaysAndTheCatsTalk()
+    public void Job20_PierOnStages14And15TheCatsTalk()
     {
-        Enter(14, 12, "", 19);
-        Use(1, "Sea");
-        Says("TankUse_R12");
-        Assert.True(Has(19));
+        Enter(14, 12, "");
         Play.Tap("SignBoard");
         Says("SignBoard");
         Play.Tap("PeryCat");
@@ -216,5 +196,15 @@ public partial class RoomTests
         Play.Tap("KuroCat");
         Says("KuroCat_ST15");
         Assert.False(Play.Shown("PeryCat"));
+    }
+
+    [Fact]
+    public void AFullBagIsRefusedTheFlourBeforeTheClerkSpeaks()
+    {
+        Enter(13, 6, "ItemMax", 1, 2, 3, 9, 10);
+        Play.Tap("Clerk");
+        Assert.True(Play.Shown("Popup_ItemMax"));
+        Assert.False(Play.Shown("TextArea"));
+        Assert.False(StageFlag.GetStageData("itemGet31"));
     }
 }

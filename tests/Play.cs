@@ -24,6 +24,30 @@ public static class Play
         Engine.Run(seconds);
     }
 
+    /// <summary>
+    /// Plays taps written one a word: "X" taps X, "X*3" taps it three times quickly, "15>X" first
+    /// selects item 15 in the bag (unless it is selected), "~2" waits two seconds.
+    /// </summary>
+    public static void Steps(string steps)
+    {
+        foreach (string step in steps.Split(' ', System.StringSplitOptions.RemoveEmptyEntries))
+        {
+            if (step[0] == '~')
+            {
+                Engine.Run(float.Parse(step.Substring(1), System.Globalization.CultureInfo.InvariantCulture));
+                continue;
+            }
+            string[] use = step.Split('>');
+            string[] times = use[use.Length - 1].Split('*');
+            if (use.Length > 1 && UserData.selectedItem != int.Parse(use[0]))
+            {
+                Tap("Item_" + System.Array.IndexOf(UserData.itemBag, int.Parse(use[0]), 1), 0.1f);
+            }
+            if (times.Length == 1) Tap(times[0]);
+            else for (int n = int.Parse(times[1]); n > 0; n--) Tap(times[0], 0.1f);
+        }
+    }
+
     public static string Text(string name)
     {
         return GameObject.Find(name).GetComponent<TextMeshProUGUI>().text;

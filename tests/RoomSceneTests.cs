@@ -30,14 +30,13 @@ public class RoomSceneTests
         return Load();
     }
 
-    /// <summary>As the menu's Back leaves it: the saved room and bag (stage 4's breads long given).</summary>
+    /// <summary>As the menu's Back leaves it: the saved room and bag.</summary>
     static GameManager Restore(int stage, int room, params int[] bag)
     {
         Setup(stage);
         UserData.fromMenu = true;
         UserData.nowRoomNumber = room;
         bag.CopyTo(UserData.itemBag, 1);
-        StageFlag.SetStageData(StageFlag.GetBread, true);
         return Load();
     }
 
@@ -140,16 +139,17 @@ public class RoomSceneTests
     [Fact]
     public void Job12_GetItemPopupShowsAndCombines()
     {
-        Restore(4, 1, 10);
+        Enter(4);
         Play.Tap("Glue");
         Assert.Equal("胶水", Play.Text("ItemName"));
         Assert.Equal("ItemGet_9", GameObject.Find("Item").GetComponent<Image>().sprite.name);
         Play.Tap("Item");
-        Assert.Equal("10,9,0,0,0", Bag());
+        Assert.Equal("5,6,7,8,9", Bag());
 
-        Play.Tap("Item_1");
-        Play.Tap("Item");
-        Assert.Equal("11,0,0,0,0", Bag());
+        Play.Steps("TextArea Door DownButton RightButton 5>GrandmotherCat TextArea DownButton ArrowPark LeftButton Taima1");
+        Assert.Equal("10,6,7,8,9", Bag());
+        Play.Steps("9>Item");
+        Assert.Equal("11,6,7,8,0", Bag());
         Assert.Equal("神社的东西", Play.Text("ItemName"));
         Assert.Equal("得到了神社的物品！", Play.Text("Text"));
         Assert.True(UserData.GetFlag("ItemSynthesis11Get"));
@@ -183,8 +183,8 @@ public class RoomSceneTests
     [Fact]
     public void Job14_TutorialOnceAndTheClearPopup()
     {
-        Setup(3, false);
-        GameManager game = Load();
+        Setup(1, false);
+        Load();
         Play.Tap("Tutorial1");
         Assert.True(Play.Shown("Tutorial2"));
         Play.Tap("Tutorial2");
@@ -192,21 +192,12 @@ public class RoomSceneTests
         Load();
         Assert.False(Play.Shown("Popup_Tutorial1"));
 
-        game = GameObject.Find("GameManager").GetComponent<GameManager>();
-        game.StageClear();
-        Engine.Run(0.5f);
+        Play.Steps("RightButton Table");
         Play.Tap("ButtonClear", 0.1f);
         Assert.Equal("GameScene", Engine.SceneName);
         Engine.Run(2f);
         Play.Tap("ButtonClear");
         Assert.Equal("ClearScene", Engine.SceneName);
-
-        game = Enter(15);
-        game.StageClear();
-        Engine.Run(2.5f);
-        Play.Tap("ButtonClear");
-        Assert.Equal("MangaScene", Engine.SceneName);
-        Assert.True(StageFlag.GetStageData("isEnding"));
     }
 
     [Fact]

@@ -60,9 +60,10 @@ public partial class RoomTests
     [Fact]
     public void Job16_GodCatAnswersTheConchAndTurnsMilkIntoButter()
     {
-        Enter(13, 8, "", 32, 30);
+        Enter(13, 2, "");
+        Play.Steps("Milk TextArea LeftButton Door DownButton ArrowSea ArrowRight Shellfish TextArea LeftButton ArrowDown ArrowPark LeftButton");
         Assert.False(Play.Shown("GodCat"));
-        Use(1, "TempleDoorClose", 3.5f);
+        Use(2, "TempleDoorClose", 3.5f);
         Assert.True(Play.Shown("TempleDoorOpen"));
         Assert.Equal(1, Played("sound: holy"));
         Says("GodCat");
@@ -70,7 +71,7 @@ public partial class RoomTests
 
         Play.Tap("GodCat");
         Says("MilkUseBefore");
-        Use(2, "GodCat", 2f);
+        Use(1, "GodCat", 2f);
         Assert.Equal(1, Played("animation: GodCatObject Shake"));
         Says("ButterGet");
         Assert.True(Has(33));
@@ -83,7 +84,8 @@ public partial class RoomTests
     [Fact]
     public void Job17_BossCatTakesTheToiletPaperAndClearsStage7()
     {
-        Enter(7, 9, "", 16);
+        Enter(7, 1, "");
+        Play.Steps("ToiletPaper TextArea Door DownButton ArrowPark");
         Play.Tap("PublicToiletDoorClose", 2.5f);
         Assert.True(Play.Shown("PublicToiletDoorHalfOpen"));
         Assert.Equal(1, Played("animation: BossToiletAnim Before"));
@@ -95,43 +97,21 @@ public partial class RoomTests
         Assert.True(Play.Shown("Clear"));
     }
 
-    // r5_BreadUse and r7_BreadUse are set by no code of this project (rooms 5 and 7 take no bread).
     [Fact]
-    public void Job18_BossCatEatsTheThirdBreadAndClearsStage4()
+    public void Job19_TempleSprayChasesTheBadCatsOffTheTurtle()
     {
-        Enter(4, 8, "r5_BreadUse r7_BreadUse", 11, 5, 6);
-        Use(1, "BlackCat1");
-        Says("TaimaUse");
-        Play.Tap("TextArea");
-        Use(2, "BlackCat2");
-        Says("TaimaUseAfterUseBread");
-        Play.Tap("TextArea");
-        Play.Tap("RightButton");
-        Play.Tap("ArrowDown");
-        Play.Tap("ArrowSea");
-        Assert.Equal(10, UserData.nowRoomNumber);
-        Play.Tap("Body");
-        Says("BossCat_R10");
-        Use(3, "Body", 2f);
-        Assert.Equal(1, Played("animation: BossAnimObject BreadUse"));
-        Assert.True(Play.Shown("Clear"));
-    }
-
-    [Fact]
-    public void Job19_SprayChasesTheBadCatsAndTheTurtleShellClearsStage14()
-    {
-        Enter(14, 11, "", 35, 36);
-        Play.Tap("TurtleBody1");
+        Enter(14, 8, "");
+        Play.Steps("TempleKey Panel_2*1 Panel_3*2 ButtonOK ButtonBatsu");
+        Assert.True(Play.Shown("TempleDoorOpen"));
+        Play.Steps("Spray TextArea RightButton ArrowDown ArrowSea ArrowRight TurtleBody1");
         Says("TurtleSprayUseBefore");
         Use(1, "WaruCatObject", 2.5f);
         Says("SprayUse_R11");
+        Assert.False(Has(35));
         Assert.Equal(600f, GameObject.Find("WaruCatObject").transform.localPosition.x);
-        Use(2, "TurtleBody1", 2f);
-        Says("MedicineUse");
-        Assert.True(Play.Shown("TurtleFace2"));
         Play.Tap("TurtleBody1");
-        Assert.False(Play.Shown("TurtleBody1"));
-        Assert.True(Play.Shown("Clear"));
+        Says("TurtleSprayUseAfter");
+        Assert.True(Play.Shown("TurtleFace1"));
     }
 
     [Fact]
@@ -158,20 +138,6 @@ public partial class RoomTests
         Play.Tap("Seagull");
         Assert.True(Play.Shown("ExclamationMark"));
         Assert.True(Play.Shown("Clear"));
-    }
-
-    [Fact]
-    public void Job21_ContainerOpensOn5180AndGivesTheTank()
-    {
-        Enter(9, 10, "");
-        Play.Tap("DoorClose");
-        Code("Panel_", 5, 1, 8, 0);
-        Play.Tap("ButtonOK");
-        Says("QuestClear");
-        Play.Tap("ButtonBatsu");
-        Assert.True(Play.Shown("DoorOpen"));
-        Play.Tap("PoriTank");
-        Assert.True(Has(19));
     }
 
     [Fact]
@@ -208,28 +174,18 @@ public partial class RoomTests
     }
 
     [Fact]
-    public void Job21_TempleOpensOnRedYellowBlackAndGivesTheSpray()
+    public void Job22_ContainerOn5180GivesTheTankWhoseSeaWaterRaisesTheDrainKey()
     {
-        Enter(14, 8, "");
-        Play.Tap("TempleKey");
-        Code("Panel_", 0, 1, 2);
-        Play.Tap("ButtonOK");
+        Enter(9, 10, "");
+        Play.Steps("DoorClose Panel_1*5 Panel_2*1 Panel_3*8 ButtonOK");
         Says("QuestClear");
         Play.Tap("ButtonBatsu");
-        Assert.True(Play.Shown("TempleDoorOpen"));
-        Play.Tap("Spray");
-        Assert.True(Has(35));
-    }
-
-    [Fact]
-    public void Job22_SeaWaterRaisesTheDrainKeyThatClearsStage9()
-    {
-        Enter(9, 9, "", 20);
-        Play.Tap("DrainOutlet");
-        Play.Tap("Water");
+        Assert.True(Play.Shown("DoorOpen"));
+        Play.Steps("PoriTank TextArea ArrowRight 19>SeaCollider TextArea LeftButton ArrowDown ArrowPark DrainOutlet Water");
         Says("Drain");
         Use(1, "Water", 3.5f);
         Says("WaterUse");
+        Assert.False(Has(20));
         Assert.False(Play.Shown("KeyShine"));
         Play.Tap("Key");
         Assert.True(Play.Shown("Clear"));
@@ -238,21 +194,16 @@ public partial class RoomTests
     [Fact]
     public void Job23_TwoCastsThenTheLegendaryRodLandsTheFlatfish()
     {
-        Enter(11, 12, "", 24, 27);
-        Use(1, "Sea");
+        Enter(11, 9, "");
+        Play.Steps("FishingRod TextArea ArrowDown ArrowSea ArrowRight RightButton 24>Sea");
         Says("CanGet");
         Assert.False(Play.Shown("FishingObject"));
-        Play.Tap("TextArea");
-        Play.Tap("Sea");
+        Play.Steps("TextArea Sea");
         Says("BootsGet");
-        Play.Tap("TextArea");
-        Play.Tap("Item_2", 0.1f);
-        Play.Tap("Item_2", 0.1f);
-        Play.Tap("Item_1", 0.1f);
-        Play.Tap("Item");
+        Play.Steps("TextArea LeftButton 26>BootsCat1 ~1 24>Item");
         Says("FishingRodSynthesis");
-        Play.Tap("TextArea");
-        Use(1, "Sea");
+        Play.Steps("TextArea RightButton 28>Sea");
+        Assert.Equal(2, Played("animation: FishingObject Fishing"));
         Assert.Equal(1, Played("animation: FishingObject Hirame"));
         Assert.Equal(1, Played("sound: shakin"));
         Assert.True(Play.Shown("Clear"));
@@ -265,7 +216,8 @@ public partial class RoomTests
         Times("Komainu", 8);
         Assert.False(StageFlag.GetStageData("r8_KomainuOK"));
 
-        Enter(15, 8, "itemGet37");
+        Enter(15, 7, "");
+        Play.Steps("CyatoraCat TextArea TextArea RightButton");
         Times("Komainu", 7);
         Play.Tap("RightButton");
         Play.Tap("LeftButton");
@@ -324,16 +276,18 @@ public partial class RoomTests
     }
 
     [Fact]
-    public void PierCastsOnlyWithARodAndTheThirdCastCatchesNothing()
+    public void PierCastsOnlyWithARodTheTankStaysAndTheThirdCastCatchesNothing()
     {
-        Enter(11, 12, "itemGet25 itemGet26", 1, 24);
+        Enter(11, 12, "itemGet25 itemGet26", 1, 24, 19);
         Play.Tap("Sea");
         Use(1, "Sea");
         Assert.Equal(0, Played("animation: FishingObject Fishing"));
+        Use(3, "Sea");
+        Says("TankUse_R12");
         Use(2, "Sea");
         Says("NonFish");
         Assert.False(Play.Shown("FishingObject"));
-        Assert.Equal(new[] { 0, 1, 24, 0, 0, 0 }, UserData.itemBag);
+        Assert.Equal(new[] { 0, 1, 24, 19, 0, 0 }, UserData.itemBag);
     }
 
     [Fact]

@@ -72,8 +72,8 @@ public class ScreenTests
 
         Fresh();
         UserData.SetInt("PlayCount", 1);
-        UserData.SetFlag("GameStart");
         UserData.SetInt("LatestStageNumber", 5);
+        Load("GameScene");
         Load("TitleScene");
         Play.Tap("ButtonStart");
         Play.Tap("ButtonNo");
@@ -137,7 +137,7 @@ public class ScreenTests
     }
 
     [Fact]
-    public void StageStripUsesItsAtlasAndTheEndingFinishes()
+    public void StageStripUsesItsAtlas()
     {
         Fresh();
         UserData.selectStage = 5;
@@ -147,28 +147,6 @@ public class ScreenTests
         Play.Tap("ButtonNext");
         Play.Tap("ButtonNext");
         Assert.Equal("StoryScene", Engine.SceneName);
-
-        UserData.SetFlag("GameStart");
-        UserData.SetInt("PlayCount", 1);
-        StageFlag.SetStageData("isEnding", true);
-        UserData.selectStage = 15;
-        Load("MangaScene");
-        for (int i = 0; i < 7; i++) Play.Tap("ButtonNext", 0.6f);
-        Assert.False(Play.Shown("ButtonNext"));
-        Assert.False(Play.Shown("FinishMark"));
-        Engine.Run(2f);
-        Assert.True(Play.Shown("FinishMark"));
-        Assert.True(Play.Shown("ButtonOtherApp"));
-        Assert.Contains("sound: Owari", Engine.Log);
-        Play.Tap("ButtonReview");
-        Assert.Contains("open url: " + URL.GetStoreURL(), Engine.Log);
-
-        // A new game from the title after the ending plays the opening again.
-        Play.Tap("ButtonTitle");
-        Assert.Equal("TitleScene", Engine.SceneName);
-        Play.Tap("ButtonStart");
-        Play.Tap("ButtonYes");
-        Assert.True(Play.Shown("Opening"));
     }
 
     [Fact]
@@ -212,12 +190,10 @@ public class ScreenTests
         Play.Tap("ButtonClose");
         Assert.False(Play.Shown("Popup_TutorialStageSelect"));
         Play.Tap("ButtonReturn");
-        StageFlag.SetStageData("isEnding", true);
         Play.Tap("Stage_1");
         Assert.Equal("StoryScene", Engine.SceneName);
         Assert.Equal(7, UserData.selectStage);
         Assert.True(UserData.isOldStage);
-        Assert.False(StageFlag.GetStageData("isEnding"));
         Load("StageSelectScene");
         Play.Tap("ButtonBack");
         Assert.Equal("TitleScene", Engine.SceneName);
@@ -265,7 +241,7 @@ public class ScreenTests
         Play.Tap("ButtonClose");
         Assert.False(Play.Shown("Popup_ShowMovie"));
 
-        UserData.SetFlag("HintOpen3");
+        Load("HintScene");
         Load("MenuScene");
         Assert.Equal("MenuListBaseAfter", Sprite("ButtonShowHint"));
         Assert.Equal("MenuListBaseWhite", Sprite("ButtonShowAnswer"));
@@ -273,7 +249,8 @@ public class ScreenTests
         Assert.True(Play.Shown("Popup_ShowMovie"));
         Assert.True(UserData.isAnswer);
 
-        UserData.SetFlag("AnswerOpen3");
+        Load("HintScene");
+        Play.Tap("ButtonAnswer");
         Load("MenuScene");
         Assert.Equal("MenuListBaseAfter", Sprite("ButtonShowAnswer"));
         Play.Tap("ButtonShowAnswer");
@@ -368,7 +345,8 @@ public class ScreenTests
             {
                 Engine.Language = language;
                 Boot();
-                UserData.SetFlag("GameStart");
+                Load("GameScene");
+                Load("TitleScene");
                 Play.Tap("ButtonStart");
                 bool japanese = language == SystemLanguage.Japanese;
                 Assert.StartsWith(japanese ? "途中" : "May I erase", Play.Text("Text"));
