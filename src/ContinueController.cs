@@ -33,9 +33,13 @@ public class ContinueController : LayoutController {
     public void OnClickButtonYes() {
         Hide();
 
-        // DeleteAll wipes every PlayerPrefs key, including the sound setting and the review
-        // opt-out, not just stage progress.
+        // DeleteAll wipes every PlayerPrefs key, so the sound setting and the review opt-out are
+        // written back after it.
+        int soundEnable = PlayerPrefs.GetInt("Sound_enable", 1);
+        bool noReviewPopup = UserData.IsGetNoReviewPopup();
         PlayerPrefs.DeleteAll();
+        PlayerPrefs.SetInt("Sound_enable", soundEnable);
+        UserData.SetGetNoReviewPopup(noReviewPopup);
         LayoutController.ChangeScene("MangaScene");
     }
 
