@@ -29,7 +29,7 @@ public class DetailBankController : LayoutController {
 	/// <summary>
 	/// 正解判定
 	/// </summary>
-	private bool isEpual = true;
+	private bool isEqual = true;
 
 	/// <summary>
 	/// コルーチンの返却
@@ -114,7 +114,7 @@ public class DetailBankController : LayoutController {
 		for(int i=1;i<=this.answer.Length-1;i++) {
 			roomGO["Panel_" + i].GetComponent<SpriteRenderer>().sprite = atlasSprite.GetSprite("Number_" + this.answer[i]);
 		}
-		this.isEpual = true;
+		this.isEqual = true;
 	}
 
 	/// <summary>
@@ -150,10 +150,10 @@ public class DetailBankController : LayoutController {
 				//正解
 				continue;
 			}
-			this.isEpual = false;
+			this.isEqual = false;
 			break;
 		}
-		if(!this.isEpual) {
+		if(!this.isEqual) {
 			//間違い
 			gameManager.ShowTapText("QuestFailure");
 			Reset();

@@ -29,7 +29,7 @@ public class DetailContainerController : LayoutController {
 	/// <summary>
 	/// 正解判定
 	/// </summary>
-	private bool isEpual = true;
+	private bool isEqual = true;
 
 	/// <summary>
 	/// コルーチンの返却
@@ -85,7 +85,7 @@ public class DetailContainerController : LayoutController {
 		for(int i=1;i<=this.answer.Length-1;i++) {
 			roomGO["Panel_" + i].GetComponent<SpriteRenderer>().sprite = atlasSprite.GetSprite("Room10WoodBox_Number_" + this.answer[i]);
 		}
-		this.isEpual = true;
+		this.isEqual = true;
 	}
 
 	/// <summary>
@@ -121,10 +121,10 @@ public class DetailContainerController : LayoutController {
 				//正解
 				continue;
 			}
-			this.isEpual = false;
+			this.isEqual = false;
 			break;
 		}
-		if(!this.isEpual) {
+		if(!this.isEqual) {
 			//間違い
 			gameManager.ShowTapText("QuestFailure");
 			Reset();

@@ -34,7 +34,7 @@ public class DetailGateKeyController : LayoutController {
 	/// <summary>
 	/// 正解判定
 	/// </summary>
-	private bool isEpual = true;
+	private bool isEqual = true;
 
 	/// <summary>
 	/// コルーチンの返却
@@ -91,7 +91,7 @@ public class DetailGateKeyController : LayoutController {
 		for(int i=1;i<=this.answer.Length-1;i++) {
 			roomGO["Mark_" + i].transform.DOLocalMove(new Vector3(roomGO["Mark_" + i].transform.localPosition.x, this.markPosition[this.answer[i]], roomGO["Mark_" + i].transform.localPosition.z), 0.5f);
 		}
-		this.isEpual = true;
+		this.isEqual = true;
 	}
 
 	/// <summary>
@@ -127,10 +127,10 @@ public class DetailGateKeyController : LayoutController {
 				//正解
 				continue;
 			}
-			this.isEpual = false;
+			this.isEqual = false;
 			break;
 		}
-		if(!this.isEpual) {
+		if(!this.isEqual) {
 			//間違い
 			gameManager.ShowTapText("QuestFailure");
 			Reset();

@@ -26,7 +26,7 @@ public class DetailShelfController : LayoutController {
 	/// 正解
 	/// </summary>
 	private int[] correctAnswer = new int[5] {0,1,4,3,2};
-	private bool isEpual = true;
+	private bool isEqual = true;
 
 	/// <summary>
 	/// コルーチンの返却
@@ -82,7 +82,7 @@ public class DetailShelfController : LayoutController {
 		for(int i=1;i<=this.answer.Length-1;i++) {
 			roomGO["Panel_" + i].GetComponent<SpriteRenderer>().sprite = atlasSprite.GetSprite("Room1Shelf_Plate_" + i + "_" + this.answer[i]);
 		}
-		this.isEpual = true;
+		this.isEqual = true;
 	}
 
 	/// <summary>
@@ -117,10 +117,10 @@ public class DetailShelfController : LayoutController {
 				//正解
 				continue;
 			}
-			this.isEpual = false;
+			this.isEqual = false;
 			break;
 		}
-		if(!this.isEpual) {
+		if(!this.isEqual) {
 			//間違い
 			gameManager.ShowTapText("QuestFailure");
 			Reset();

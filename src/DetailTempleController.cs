@@ -26,7 +26,7 @@ public class DetailTempleController : LayoutController {
 	/// 正解
 	/// </summary>
 	private int[] correctAnswer = new int[4] {0,1,2,3};
-	private bool isEpual = true;
+	private bool isEqual = true;
 
 	/// <summary>
 	/// コルーチンの返却
@@ -75,7 +75,7 @@ public class DetailTempleController : LayoutController {
 		for(int i=1;i<=this.answer.Length-1;i++) {
 			roomGO["Panel_" + i].GetComponent<SpriteRenderer>().sprite = atlasSprite.GetSprite("Room8Temple_Cat_" + this.answer[i]);
 		}
-		this.isEpual = true;
+		this.isEqual = true;
 	}
 
 	/// <summary>
@@ -107,10 +107,10 @@ public class DetailTempleController : LayoutController {
 				//正解
 				continue;
 			}
-			this.isEpual = false;
+			this.isEqual = false;
 			break;
 		}
-		if(!this.isEpual) {
+		if(!this.isEqual) {
 			//間違い
 			gameManager.ShowTapText("QuestFailure");
 			Reset();

@@ -21,7 +21,7 @@ public class DetailWoodBoxController : LayoutController
 	/// <summary>
 	/// The first mismatch in AnswerCheck clears this, and only Reset sets it back to true.
 	/// </summary>
-	bool isEpual = true;
+	bool isEqual = true;
 
 	public override IEnumerator OnActiveLayout()
 	{
@@ -77,7 +77,7 @@ public class DetailWoodBoxController : LayoutController
 		{
 			roomGO["Panel_" + i].GetComponent<SpriteRenderer>().sprite = atlasSprite.GetSprite("Room10WoodBox_Number_" + answer[i]);
 		}
-		isEpual = true;
+		isEqual = true;
 	}
 	/// <summary>
 	/// ボタンに書かれた数字を0-9に変更
@@ -113,11 +113,11 @@ public class DetailWoodBoxController : LayoutController
 		{
 			if (!correctAnswer[i].Equals(answer[i]))
 			{
-				isEpual = false;
+				isEqual = false;
 				break;
 			}
 		}
-		if (!isEpual)
+		if (!isEqual)
 		{
 			gameManager.ShowTapText("QuestFailure");
 			// A wrong guess sets every panel back to 0, so the whole code is entered again.

@@ -60,8 +60,8 @@ public class MenuManager : LayoutController {
     }
 
     private void SetRequestText() {
-        StageSettingBase sSData = stageSetting.GetStageData(UserData.selectStage);
-        requestTextTM.text = sSData.request;
+        StageSettingBase stageData = stageSetting.GetStageData(UserData.selectStage);
+        requestTextTM.text = stageData.request;
         requestNumberTM.text = "" + UserData.selectStage;
     }
 

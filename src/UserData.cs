@@ -87,10 +87,10 @@ public class UserData : MonoBehaviour {
     }
     
     //PlayerPrefsから情報Bool型をゲットする
-    private static bool GetBool(string key, bool defalutValue)
+    private static bool GetBool(string key, bool defaultValue)
     {
         //bool型は変換してやらなければならない
-        int intValue = PlayerPrefs.GetInt(key, defalutValue? 1: 0);
+        int intValue = PlayerPrefs.GetInt(key, defaultValue? 1: 0);
         // Only a stored 1 counts as true. Any other integer under the key, for example 2 written
         // through SetInt, reads as false.
         return intValue == 1;
