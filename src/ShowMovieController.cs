@@ -1,4 +1,3 @@
-using System;
 using System.Collections;
 using System.Collections.Generic;
 using com.moogle.gameworks;
@@ -27,10 +26,6 @@ public class ShowMovieController : LayoutController {
         descriptionText.text = "看个广告\n就能获得提示喵！";
         yield return null;
     }
-
-    static Action ka;
-    static Action kb;
-
 
     // アドモブ再生ボタン
     public void OnClickShow() {

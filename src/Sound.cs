@@ -34,7 +34,7 @@ public class Sound : MonoBehaviour {
         Voice                     = new Dictionary<string, SoundPlayer>();
 
         // A missing key counts as enabled (default 1). Only the stored value 1 means on.
-        _isEnable                 = PlayerPrefs.GetInt("Sound_enable", 1) == 1 ? true : false;
+        _isEnable                 = PlayerPrefs.GetInt("Sound_enable", 1) == 1;
         // Muting goes through the global listener volume, so clip volumes stay as they are and
         // unmuting restores them.
         if (!_isEnable) AudioListener.volume = 0f;
@@ -46,7 +46,7 @@ public class Sound : MonoBehaviour {
         // 前回と同じなら止める
         if (BGM.ContainsKey(fileName)) return;
 
-        // Only one BGM plays at a time. Any other track is faded in 0.2s before the new one
+        // Only one BGM plays at a time. Any other track is faded out in 0.2s before the new one
         // starts.
         StopBGM(0.2f);
 

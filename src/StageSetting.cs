@@ -77,27 +77,20 @@ public class StageSetting : MonoBehaviour//各ステージの詳細設定を格�
     public Dictionary<int,StageSettingBase> GetStageDataList(int page)
     {
         // First stage number on a 1-based page. With maxList 6, page 1 starts at 1, page 2 at 7
-        // and page 3 at 13; page 0 or below gives a start of 1 or less, which yields an empty
-        // result.
+        // and page 3 at 13; page 0 or below gives a start below 1, which no key matches, so
+        // stageSetting[i] throws.
         int stageNumber = StageSelectManager.maxList * (page - 1)+1;
-        Dictionary<int, StageSettingBase> ss = new Dictionary<int, StageSettingBase>();
-        // Copies every entry into a new dictionary, so adding or removing keys in the result
-        // cannot alter stageSetting. The StageSettingBase objects themselves are shared, not
-        // copied.
-        foreach(KeyValuePair<int, StageSettingBase> keyValue in stageSetting)
-        {
-            ss[keyValue.Key] = keyValue.Value;
-        }
-
+        // The result is a new dictionary, so adding or removing keys in it cannot alter
+        // stageSetting. The StageSettingBase objects themselves are shared, not copied.
         Dictionary<int, StageSettingBase> retStage = new Dictionary<int, StageSettingBase>();
         // Covers maxList consecutive stage numbers starting at stageNumber.
         for(int i = stageNumber; i <= stageNumber + (StageSelectManager.maxList-1); i++)
         {
             // Stops at the table size, so a last partial page holds fewer entries. This treats
             // Count as the highest stage number and so assumes keys run 1..N with no gaps; a gap
-            // would make ss[i] throw KeyNotFoundException.
-            if (i > ss.Count) break;
-            retStage[i] = ss[i];
+            // would make stageSetting[i] throw KeyNotFoundException.
+            if (i > stageSetting.Count) break;
+            retStage[i] = stageSetting[i];
         }
 
 
@@ -107,16 +100,9 @@ public class StageSetting : MonoBehaviour//各ステージの詳細設定を格�
     //ページ数
     public static int GetMaxPage()
     {
-        int result;
-        Dictionary<int, StageSettingBase> ss = new Dictionary<int, StageSettingBase>();
-        foreach (KeyValuePair<int, StageSettingBase> keyValue in stageSetting)
-        {
-            ss[keyValue.Key] = keyValue.Value;
-        }
-
         // The page count is based on the number of entries and not on the highest key, which
         // matches GetStageDataList only while keys run 1..N.
-        result = ss.Count;
+        int result = stageSetting.Count;
 
         // Ceiling division. 15 stages with maxList 6 gives 15 / 6 = 2 plus one more for the
         // remainder, so 3 pages; 12 stages gives exactly 2 pages.
@@ -138,8 +124,7 @@ public class StageSetting : MonoBehaviour//各ステージの詳細設定を格�
     /// </summary>
     public Dictionary<int,string> GetStoryData(int _stageNumber)
     {
-        Dictionary<int, string> d = storySetting[_stageNumber];
-        return d;
+        return storySetting[_stageNumber];
     }
 
 

@@ -52,8 +52,7 @@ public class StorySetting : MonoBehaviour{
 	/// </summary>
 	public Dictionary<int,string> GetStoryData(int _stageNumber)
     {
-	    Dictionary<int, string> d = storySetting[_stageNumber];
-        return d;
+        return storySetting[_stageNumber];
     }
 
     /// <summary>
@@ -62,8 +61,7 @@ public class StorySetting : MonoBehaviour{
     /// </summary>
     public Dictionary<int,string> GetStoryFaceData(int _stageNumber)
     {
-        Dictionary<int,string> d = faceSetting[_stageNumber];
-        return d;
+        return faceSetting[_stageNumber];
     }
 
 }

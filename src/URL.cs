@@ -35,10 +35,7 @@ public class URL
     public static string PrivacyPolicyURL()
     {
         // The same link is used on every platform, so the platform mode is not checked here.
-        string privacyPolicyURL =
-            "https://www.publisher.example/static/PrivacyPolicy.html";
-
-        return privacyPolicyURL;
+        return "https://www.publisher.example/static/PrivacyPolicy.html";
     }
 
     //他アプリURL
