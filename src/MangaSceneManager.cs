@@ -202,9 +202,9 @@ public class MangaSceneManager : LayoutController {
             GO["ButtonReturn"].SetActive(true);
         }
 
-        // Uses the literal 7, matching endingMax: on the last ending page the paging buttons hide
-        // and the end buttons appear after a 1 s delay.
-        if (status == "Ending" && clickCount == 7) {
+        // On the last ending page the paging buttons hide and the end buttons appear after a 1 s
+        // delay.
+        if (status == "Ending" && clickCount == endingMax) {
             GO["ButtonReturn"].SetActive(false);
             GO["ButtonNext"].SetActive(false);
             Invoke("StartAnimation", 1.0f);

@@ -81,10 +81,6 @@ public class Room11Controller : LayoutController
 		{
 			ItemUseSpray();
 		}, false);
-		ClickEvent.SetOnClickEvent(stageGO["WaruCatObject"], () =>
-		{
-			ItemUseSpray();
-		}, false);
 		ClickEvent.SetOnClickEvent(stageGO["TurtleBody1"], () =>
 		{
 			if (!StageFlag.GetStageData("r11_MoveShell"))

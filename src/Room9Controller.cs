@@ -109,7 +109,6 @@ public class Room9Controller : LayoutController
         StageFlag.SetStageData("r9_ToiletDoorOpen", false);
         StageFlag.SetStageData("r9_LidOpen", false);
         StageFlag.SetStageData("r9_ToPutOutWater", false);
-        StageFlag.SetStageData("r9_ToPutOutWater", false);
 
         // Objects for the stage are turned on before the flags decide whether they show.
         SetStageObject(UserData.selectStage);
