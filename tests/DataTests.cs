@@ -1,4 +1,4 @@
-// Jobs 25 to 27: sound, saved data and the tables.
+// Sound, saved data and the tables.
 using System.Collections.Generic;
 using System.IO;
 using UnityEngine;

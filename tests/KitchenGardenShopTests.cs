@@ -1,4 +1,4 @@
-// Jobs 28 to 30: the kitchen (room 2), the garden (room 3) and the shop (room 5), their Sink and
+// The kitchen (room 2), the garden (room 3) and the shop (room 5), their Sink and
 // Box codes, played through GameScene.
 using UnityEngine;
 using Xunit;
@@ -6,7 +6,7 @@ using Xunit;
 public partial class RoomTests
 {
     [Fact]
-    public void Job28_TableNextDoorClearsStage1AndTheSinkOpensForHoneyOnStage7()
+    public void TableNextDoorClearsStage1AndTheSinkOpensForHoneyOnStage7()
     {
         Enter(1, 1, "");
         Play.Tap("RightButton");
@@ -32,7 +32,7 @@ public partial class RoomTests
     }
 
     [Fact]
-    public void Job28_BlueYellowRedOpensTheSinkAndTheBowlTakesOnlyThePieItems()
+    public void BlueYellowRedOpensTheSinkAndTheBowlTakesOnlyThePieItems()
     {
         Enter(13, 2, "");
         Play.Tap("SinkDoor");
@@ -53,7 +53,7 @@ public partial class RoomTests
     }
 
     [Fact]
-    public void Job29_WarehouseKeyGivesTheStoolForTheHighCupboardAndTheCactusTheKey()
+    public void WarehouseKeyGivesTheStoolForTheHighCupboardAndTheCactusTheKey()
     {
         Enter(2, 1, "");
         Play.Tap("Key");
@@ -91,7 +91,7 @@ public partial class RoomTests
     }
 
     [Fact]
-    public void Job30_GrandmotherTakesBreadAndTellsOfTheSprayAndTheApron()
+    public void GrandmotherTakesBreadAndTellsOfTheSprayAndTheApron()
     {
         Enter(4, 1, "");
         Play.Tap("Door");

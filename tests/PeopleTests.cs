@@ -1,4 +1,4 @@
-// Job 20: the people of rooms 4, 6, 7 and 12 (ROOMS.md), played through GameScene.
+// The people of rooms 4, 6, 7 and 12, played through GameScene.
 using UnityEngine;
 using Xunit;
 
@@ -18,7 +18,7 @@ public partial class RoomTests
     }
 
     [Fact]
-    public void Job20_StreetCatOnlyLooksAtBreadAndTellsTheStagesNews()
+    public void StreetCatOnlyLooksAtBreadAndTellsTheStagesNews()
     {
         Enter(4, 1, "");
         Play.Steps("Door DownButton BuchiCat");
@@ -32,7 +32,7 @@ public partial class RoomTests
     }
 
     [Fact]
-    public void Job20_ClerkCooksRoom9sOctopusAndTheMouseTakesTheTakoyakiToClearStage3()
+    public void ClerkCooksRoom9sOctopusAndTheMouseTakesTheTakoyakiToClearStage3()
     {
         Enter(3, 6, "");
         Play.Tap("Clerk");
@@ -60,7 +60,7 @@ public partial class RoomTests
     }
 
     [Fact]
-    public void Job20_HopperFromBehindTheBenchMakesTheHoppingCatJump()
+    public void HopperFromBehindTheBenchMakesTheHoppingCatJump()
     {
         Enter(6, 7, "");
         Play.Tap("Hopping");
@@ -78,7 +78,7 @@ public partial class RoomTests
     }
 
     [Fact]
-    public void Job20_BinCatEatsStage4sBreadChainsStage10AndGivesTheAmidaOnce()
+    public void BinCatEatsStage4sBreadChainsStage10AndGivesTheAmidaOnce()
     {
         Enter(4, 1, "");
         Play.Steps("Door DownButton ArrowPark RightButton RightButton CyatoraCat");
@@ -113,7 +113,7 @@ public partial class RoomTests
     }
 
     [Fact]
-    public void Job20_WineFromTheBinCatCompletesThePierCollection()
+    public void WineFromTheBinCatCompletesThePierCollection()
     {
         Enter(8, 7, "");
         Play.Tap("CyatoraCat");
@@ -138,7 +138,7 @@ public partial class RoomTests
     }
 
     [Fact]
-    public void Job20_Stage10AirshipShowsItsCodeAndThePierCatAsksForHelp()
+    public void Stage10AirshipShowsItsCodeAndThePierCatAsksForHelp()
     {
         Enter(10, 8, "");
         Play.Tap("Binoculars");
@@ -165,7 +165,7 @@ public partial class RoomTests
     }
 
     [Fact]
-    public void Job20_ClerkGivesTheFlourAndTheCurryCatAsksForApplePie()
+    public void ClerkGivesTheFlourAndTheCurryCatAsksForApplePie()
     {
         Enter(13, 6, "");
         Play.Tap("Clerk");
@@ -182,7 +182,7 @@ public partial class RoomTests
     }
 
     [Fact]
-    public void Job20_PierOnStages14And15TheCatsTalk()
+    public void PierOnStages14And15TheCatsTalk()
     {
         Enter(14, 12, "");
         Play.Tap("SignBoard");

@@ -1,5 +1,5 @@
-// Jobs 10 to 15 and the bank and shelf codes of job 21: the room scene, its bag, captions,
-// pop-ups and room 1, played through GameScene by taps.
+// The room scene, its bag, captions, pop-ups and room 1 with its bank and shelf codes, played
+// through GameScene by taps.
 using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -60,7 +60,7 @@ public class RoomSceneTests
     static float X(string name) { return GameObject.Find(name).transform.localPosition.x; }
 
     [Fact]
-    public void Job10_RoomsArrowsDetailsAndMenu()
+    public void RoomsArrowsDetailsAndMenu()
     {
         Enter(5);
         Assert.True(Play.Shown("Room1"));
@@ -93,7 +93,7 @@ public class RoomSceneTests
     }
 
     [Fact]
-    public void Job11_BagFillsSelectsAndSurvivesTheMenu()
+    public void BagFillsSelectsAndSurvivesTheMenu()
     {
         Enter(4);
         Assert.Equal("5,6,7,8,0", Bag());
@@ -137,7 +137,7 @@ public class RoomSceneTests
     }
 
     [Fact]
-    public void Job12_GetItemPopupShowsAndCombines()
+    public void GetItemPopupShowsAndCombines()
     {
         Enter(4);
         Play.Tap("Glue");
@@ -156,7 +156,7 @@ public class RoomSceneTests
     }
 
     [Fact]
-    public void Job13_CaptionsCloseThePopupAndChain()
+    public void CaptionsCloseThePopupAndChain()
     {
         GameManager game = Enter(2);
         Play.Tap("Key");
@@ -181,7 +181,7 @@ public class RoomSceneTests
     }
 
     [Fact]
-    public void Job14_TutorialOnceAndTheClearPopup()
+    public void TutorialOnceAndTheClearPopup()
     {
         Setup(1, false);
         Load();
@@ -201,7 +201,7 @@ public class RoomSceneTests
     }
 
     [Fact]
-    public void Job15_Room1AcrossTheStages()
+    public void Room1AcrossTheStages()
     {
         Enter(1);
         Play.Tap("Door");
@@ -244,7 +244,7 @@ public class RoomSceneTests
     }
 
     [Fact]
-    public void Job21_BankCodeOpensForTheCoin()
+    public void BankCodeOpensForTheCoin()
     {
         Enter(5);
         Play.Tap("PiggyBank1");
@@ -280,7 +280,7 @@ public class RoomSceneTests
     }
 
     [Fact]
-    public void Job21_ShelfCodeClearsTheShelfQuest()
+    public void ShelfCodeClearsTheShelfQuest()
     {
         Enter(7);
         Assert.True(Play.Shown("ShelfQuest"));

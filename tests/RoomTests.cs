@@ -1,4 +1,4 @@
-// Jobs 16 to 23: rooms 4 and 6 to 12, their details and animations, played through GameScene.
+// Rooms 4 and 6 to 12, their details and animations, played through GameScene.
 using System;
 using System.Linq;
 using UnityEngine;
@@ -58,7 +58,7 @@ public partial class RoomTests
     static int Played(string line) { return Engine.Log.Count(l => l == line); }
 
     [Fact]
-    public void Job16_GodCatAnswersTheConchAndTurnsMilkIntoButter()
+    public void GodCatAnswersTheConchAndTurnsMilkIntoButter()
     {
         Enter(13, 2, "");
         Play.Steps("Milk TextArea LeftButton Door DownButton ArrowSea ArrowRight Shellfish TextArea LeftButton ArrowDown ArrowPark LeftButton");
@@ -82,7 +82,7 @@ public partial class RoomTests
     }
 
     [Fact]
-    public void Job17_BossCatTakesTheToiletPaperAndClearsStage7()
+    public void BossCatTakesTheToiletPaperAndClearsStage7()
     {
         Enter(7, 1, "");
         Play.Steps("ToiletPaper TextArea Door DownButton ArrowPark");
@@ -98,7 +98,7 @@ public partial class RoomTests
     }
 
     [Fact]
-    public void Job19_TempleSprayChasesTheBadCatsOffTheTurtle()
+    public void TempleSprayChasesTheBadCatsOffTheTurtle()
     {
         Enter(14, 8, "");
         Play.Steps("TempleKey Panel_2*1 Panel_3*2 ButtonOK ButtonBatsu");
@@ -115,7 +115,7 @@ public partial class RoomTests
     }
 
     [Fact]
-    public void Job20_SeagullChaseFromRoom4ToTheBeachClearsStage12()
+    public void SeagullChaseFromRoom4ToTheBeachClearsStage12()
     {
         Enter(12, 4, "");
         Play.Tap("Seagull");
@@ -141,7 +141,7 @@ public partial class RoomTests
     }
 
     [Fact]
-    public void Job21_GateKeyOn312OpensTheGateToTheBeach()
+    public void GateKeyOn312OpensTheGateToTheBeach()
     {
         Enter(6, 10, "");
         Play.Tap("GateLeft");
@@ -160,7 +160,7 @@ public partial class RoomTests
     }
 
     [Fact]
-    public void Job21_WoodBoxOpensOn1735AndGivesTheCloth()
+    public void WoodBoxOpensOn1735AndGivesTheCloth()
     {
         Enter(8, 10, "");
         Play.Tap("WoodBox1");
@@ -174,7 +174,7 @@ public partial class RoomTests
     }
 
     [Fact]
-    public void Job22_ContainerOn5180GivesTheTankWhoseSeaWaterRaisesTheDrainKey()
+    public void ContainerOn5180GivesTheTankWhoseSeaWaterRaisesTheDrainKey()
     {
         Enter(9, 10, "");
         Play.Steps("DoorClose Panel_1*5 Panel_2*1 Panel_3*8 ButtonOK");
@@ -192,7 +192,7 @@ public partial class RoomTests
     }
 
     [Fact]
-    public void Job23_TwoCastsThenTheLegendaryRodLandsTheFlatfish()
+    public void TwoCastsThenTheLegendaryRodLandsTheFlatfish()
     {
         Enter(11, 9, "");
         Play.Steps("FishingRod TextArea ArrowDown ArrowSea ArrowRight RightButton 24>Sea");

@@ -1,4 +1,4 @@
-// Jobs 1-9 and 24: boot, title, manga, story, stage select, menu, video, hint, clear and the
+// Boot, title, manga, story, stage select, menu, video, hint, clear and the
 // pop-ups, played through the scene lists of example/Scenes.
 using System.Linq;
 using UnityEngine;

@@ -1,4 +1,4 @@
-// Job 31: a new save played by taps alone, each stage as its answer text says, through to the
+// A new save played by taps alone, each stage as its answer text says, through to the
 // ending and its finish buttons.
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -64,7 +64,7 @@ public class WalkThroughTests
     }
 
     [Fact]
-    public void Job31_ANewGameClearsEveryStageInOrderToTheEnding()
+    public void ANewGameClearsEveryStageInOrderToTheEnding()
     {
         Engine.PrefsFile = null;
         Engine.Reset();

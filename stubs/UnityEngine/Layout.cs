@@ -1,5 +1,5 @@
-// Stand-in for Unity's serialized prefabs and scenes: reads the plain layout format of
-// DESIGN.md (one object a line, two spaces of indent a level, "Name [-] [Component(field=value)]")
+// Stand-in for Unity's serialized prefabs and scenes: reads a plain layout format (one object a
+// line, two spaces of indent a level, "Name [-] [Component(field=value)]")
 // and builds the objects, their components and the references between them.
 using System;
 using System.Collections.Generic;
